@@ -151,8 +151,9 @@ public class CustomContoller : MonoBehaviour
         watchvideo = false;
         lifeend = true;
         lifeadd = false;
-        // The kill counter is static, so it must be cleared for each new level.
+        // The kill counters are static, so they must be cleared for each new level.
         EnemiesCount.EnemiesCounter = 0;
+        EnemiesCount.headShotCounter = 0;
         totalEnemies.GetComponent<Text>().text = "/" + LevelManager.Instance.currentLevel.NumOfEnemies.ToString();
         if (LevelManager.Instance.currentLevel.isHeadShootEnable)
         {
