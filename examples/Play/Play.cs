@@ -122,7 +122,10 @@ public class Play
         if (scenes[index] == "SelectionScene") BuildSelection();
         else if (scenes[index] == "GamePlay") BuildGamePlay();
         else screen.Add("(an empty scene: no script of this project belongs to it)");
+        // The new scene's objects as built; what was kept from before stays as it was seen.
+        Dictionary<string, string> kept = last;
         last = Snapshot();
+        foreach (KeyValuePair<string, string> item in kept) last[item.Key] = item.Value;
     }
 
     void BuildSelection()
