@@ -33,7 +33,14 @@ public class Play
         {
             if (line.Trim() == "") continue;
             Console.WriteLine("> " + line.Trim());
-            play.Do(line);
+            try
+            {
+                play.Do(line);
+            }
+            catch (SystemException)
+            {
+                play.screen.Add("can't read the arguments of: " + line.Trim());
+            }
             play.Print();
         }
         Console.WriteLine("quit");

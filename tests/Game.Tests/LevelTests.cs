@@ -6,7 +6,7 @@ using Xunit;
 public class LevelTests : GameTest
 {
     // Level 1 is plain, level 2 needs 2 head shots of 4 kills, level 3 has 75 seconds for 5 kills.
-    void Play(int level)
+    void Enter(int level)
     {
         Do("levelseSelected " + level, "load GamePlay");
     }
@@ -41,7 +41,7 @@ public class LevelTests : GameTest
     [Fact]
     public void HudCountsKillsAndShowsHealth()
     {
-        Play(2);
+        Enter(2);
         Do("kill", "headshot", "health 150");
         Assert.Equal("2", TextOf("EnemiesKilled"));
         Assert.Equal("1", TextOf("HeadShotEneKilled"));
@@ -51,7 +51,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ClockCountsDownAsPaddedMinutesAndSeconds()
     {
-        Play(3);
+        Enter(3);
         Assert.True(Shown("timebg"));
         Assert.Equal("01 : 14", TextOf("time"));
         Do("wait 65");
@@ -61,7 +61,7 @@ public class LevelTests : GameTest
     [Fact]
     public void TimeOverLosesTheLevel()
     {
-        Play(3);
+        Enter(3);
         Do("wait 73.5");
         Assert.False(Shown("loseDialog"));
         Do("wait 1");
@@ -74,7 +74,7 @@ public class LevelTests : GameTest
     public void WinningRewardsOnceAndUnlocksTheNextLevel()
     {
         Do("pref Level2Locked 1");
-        Play(1);
+        Enter(1);
         Do("kill", "kill", "kill");
         Assert.Equal(50, Pref("Coins"));
         Assert.Equal(1, Pref("Lives"));
@@ -94,7 +94,7 @@ public class LevelTests : GameTest
     [Fact]
     public void HeadShotLevelsNeedEnoughHeadShots()
     {
-        Play(2);
+        Enter(2);
         Do("headshot", "kill", "kill", "kill", "wait 2");
         Assert.True(Shown("loseDialog"));
         Assert.False(Shown("winDialog"));
@@ -109,7 +109,7 @@ public class LevelTests : GameTest
     [Fact]
     public void LosingAllHealthLosesTheLevel()
     {
-        Play(1);
+        Enter(1);
         Do("health 100", "wait 0.1");
         Assert.True(Shown("loseDialog"));
         Assert.Equal(0f, Time.timeScale);
@@ -119,7 +119,7 @@ public class LevelTests : GameTest
     [Fact]
     public void HealthLossFiresOnceUntilARevive()
     {
-        Play(1);
+        Enter(1);
         Do("health 50", "wait 0.1", "PauseGame", "ResumeGame", "wait 0.1");
         Assert.True(Shown("minimap"));
         Do("ReviveVideo");
@@ -135,7 +135,7 @@ public class LevelTests : GameTest
     [Fact]
     public void PauseFreezesAndResumeGoesOn()
     {
-        Play(1);
+        Enter(1);
         Do("PauseGame");
         Assert.True(Shown("pauseDialog"));
         Assert.Equal(0f, Time.timeScale);
@@ -148,7 +148,7 @@ public class LevelTests : GameTest
     [Fact]
     public void LeavingALevelLoadsTheRightScene()
     {
-        Play(1);
+        Enter(1);
         Do("PauseGame", "moveToSelection");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(1f, Time.timeScale);
@@ -172,7 +172,7 @@ public class LevelTests : GameTest
     [Fact]
     public void EveryTenthLevelReturnsToMissionSelection()
     {
-        Play(1);
+        Enter(1);
         Do("pref currentLevel 10", "moveToNextLevel");
         Assert.Equal(3, Application.loadedLevel);
     }
@@ -180,7 +180,7 @@ public class LevelTests : GameTest
     [Fact]
     public void ClosingTheInstructionsStartsTheLevel()
     {
-        Play(2);
+        Enter(2);
         Do("inst_panel_off");
         Assert.False(Shown("instruction_paneloff"));
         Assert.False(Shown("gotitbtnoff"));
