@@ -173,8 +173,6 @@ namespace UnityEngine
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         internal override bool IsDestroyed { get { return destroyed || gameObject.IsDestroyed; } }
-
-        public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
 
     public class Transform : Component
