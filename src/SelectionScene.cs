@@ -545,10 +545,12 @@ public class SelectionScene : MonoBehaviour
 		if (GameManager.Instance.GetCoin() >= 2000)
 		{
 			print("Do you Really Want to Buy  ?");
+			GameObject.FindWithTag("lifebar").transform.GetChild(0).gameObject.SetActive(false);
 			dialogPurchaseGun3.SetActive(true);
 		}
 		else
 		{
+			GameObject.FindWithTag("lifebar").transform.GetChild(0).gameObject.SetActive(false);
 			print("No enough coins");
 			notenoughcoins.SetActive(true);
 		}

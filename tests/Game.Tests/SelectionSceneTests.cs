@@ -84,8 +84,10 @@ public class SelectionSceneTests : GameTest
         Do("pref Coins " + (price - 1), gun);
         Assert.True(Shown("notenoughcoins"));
         Assert.False(Shown(dialog));
+        Assert.False(Shown("bar"));
         Do("notenoughcoinsDialogClose", "pref Coins " + price, gun);
         Assert.True(Shown(dialog));
+        Assert.False(Shown("bar"));
         Do("PurchaseDialogClose");
         Assert.False(Shown(dialog));
         Assert.True(Shown("panel2"));
