@@ -80,8 +80,7 @@ public class CustomContoller : MonoBehaviour
     bool isMission3, isMission4, isMission5;
     bool isStartFill, filled;
     /// <summary>
-    /// Guards the level-complete rewards so they are granted once per level even though
-    /// LevelSuccess is started every frame once all enemies are dead.
+    /// Guards the level-complete rewards so they are granted once per level.
     /// </summary>
     static bool lifeadd;
     [HideInInspector]
@@ -324,9 +323,8 @@ public class CustomContoller : MonoBehaviour
         }
         #endregion
         #region EnemiesNumberZero
-        // Runs each frame while the count matches, so the outcome coroutine restarts every frame
-        // until timeScale 0 stops the HUD.
-        if (LevelManager.Instance.currentLevel.NumOfEnemies == EnemiesCount.EnemiesCounter)
+        // winCheck and loseCheck start the outcome coroutine once; a revive clears loseCheck.
+        if (LevelManager.Instance.currentLevel.NumOfEnemies == EnemiesCount.EnemiesCounter && !winCheck && !loseCheck)
         {
             if (LevelManager.Instance.currentLevel.isHeadShootEnable)
             {
@@ -334,15 +332,18 @@ public class CustomContoller : MonoBehaviour
                 // With headshots enabled, killing all enemies without enough headshots is a loss.
                 if (EnemiesCount.headShotCounter >= LevelManager.Instance.currentLevel.HeadShoot)
                 {
+                    winCheck = true;
                     StartCoroutine("LevelSuccess");
                 }
                 else
                 {
+                    loseCheck = true;
                     StartCoroutine("LevelFailed");
                 }
             }
             else
             {
+                winCheck = true;
                 StartCoroutine("LevelSuccess");
             }
         }
@@ -563,7 +564,7 @@ public class CustomContoller : MonoBehaviour
     }
 
     /// <summary>
-    /// Resumes play and re-arms the health check with lifeend.
+    /// Resumes play and re-arms the health check with lifeend and the head-shot check with loseCheck.
     /// </summary>
     public void watchvideosuccess()
     {
@@ -572,6 +573,7 @@ public class CustomContoller : MonoBehaviour
         watchvideo = true;
         print("reveive 2 " + FPSPlayer.playerhealth);
         lifeend = true;
+        loseCheck = false;
     }
     #endregion
 

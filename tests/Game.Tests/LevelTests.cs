@@ -85,7 +85,8 @@ public class LevelTests : GameTest
         Assert.Equal("100", TextOf("rewardcoins"));
         Assert.Equal(100, Pref("levelbonus"));
         Assert.Equal(0, Pref("Level2Locked"));
-        Do("wait 3");
+        // Time running again after the win starts no second win.
+        Do("wait 3", "ResumeGame", "wait 0.1");
         Assert.Equal(50, Pref("Coins"));
         Assert.Equal(1, Pref("Lives"));
         Assert.Equal(100, Pref("levelbonus"));
