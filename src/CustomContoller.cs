@@ -121,7 +121,7 @@ public class CustomContoller : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        MoreMountains.CorgiEngine.SoundManager.Instance.stopMusic();
+        SoundManager.Instance.stopMusic();
         Time.timeScale = 1;
         if (GameObject.Find("MainMusic"))
         {
@@ -534,14 +534,14 @@ public class CustomContoller : MonoBehaviour
     public void ResumeGame()
     {
         minimap.SetActive(true);
-        MoreMountains.CorgiEngine.SoundManager.Instance.stopMusic();
+        SoundManager.Instance.stopMusic();
          Time.timeScale = 1.0f;
         pauseDialog.gameObject.SetActive(false);
     }
 
     public void Replay()
     {
-        MoreMountains.CorgiEngine.SoundManager.Instance.stopMusic();
+        SoundManager.Instance.stopMusic();
         Application.LoadLevel(Application.loadedLevel);
     }
     public void NextLevel()

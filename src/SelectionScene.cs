@@ -224,13 +224,13 @@ public class SelectionScene : MonoBehaviour
 
 		if (GameManager.Instance.isMusic)
 		{
-			PersistentSingleton<SoundManager>.Instance.playMusic();
+			SoundManager.Instance.playMusic();
 		}
 
 		else
 
 		{
-			PersistentSingleton<SoundManager>.Instance.stopMusic();
+			SoundManager.Instance.stopMusic();
 		}
 
 
