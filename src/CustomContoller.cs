@@ -299,9 +299,7 @@ public class CustomContoller : MonoBehaviour
 
         // Maps player health to the bar fill: health 150 gives (150 - 100) / 100 = 0.5, and 100 or
         // below gives 0 or less.
-        healthsecond = healthbarValue;
-        healthsecond = healthsecond - 100;
-        healthsecond = healthsecond / 100;
+        healthsecond = (healthbarValue - 100) / 100;
         print(healthsecond);
         healthbar.GetComponent<Image>().fillAmount = healthsecond;
         #endregion
@@ -434,10 +432,10 @@ public class CustomContoller : MonoBehaviour
     public void moveToNextLevel()
     {
         Time.timeScale = 1f;
-        int a = PlayerPrefs.GetInt("currentLevel");
+        int level = PlayerPrefs.GetInt("currentLevel");
 
 
-        if (a == 10 || a == 20 || a == 30)
+        if (level == 10 || level == 20 || level == 30)
         {
             Application.LoadLevel("MissionSelection");
         }

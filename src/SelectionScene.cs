@@ -160,7 +160,7 @@ public class SelectionScene : MonoBehaviour
 	CustomContoller instance;
 	void Start()
 	{
-		playbuttonpress.gameObject.GetComponent<Button>().enabled=true;
+		playbuttonpress.GetComponent<Button>().enabled=true;
 
 		in_levelslct = 0;
 		// These statics outlive scene loads, so they are reset here. Update can then count each
@@ -174,9 +174,7 @@ public class SelectionScene : MonoBehaviour
 		// owned it reaches 7 after the first frame.
 		WeaponCounter = 5;
 
-		int bonus = PlayerPrefs.GetInt("levelbonus");
-
-		print("bonus " + bonus);
+		print("bonus " + PlayerPrefs.GetInt("levelbonus"));
 
 
 
@@ -206,7 +204,6 @@ public class SelectionScene : MonoBehaviour
 		GameManager.Instance.isGamePaused = false;
 
 
-		currentLevels = 0;
 		currentLevels = PlayerPrefs.GetInt("currentLevel");
 
 		if (GameManager.Instance.isLog)
@@ -509,7 +506,7 @@ public class SelectionScene : MonoBehaviour
 
 		// The button stays disabled so repeated taps cannot start GameStart more than once. Start
 		// enables it again on the next load of this scene.
-		playbuttonpress.gameObject.GetComponent<Button>().enabled = false;
+		playbuttonpress.GetComponent<Button>().enabled = false;
 
 		StartCoroutine("GameStart");
 
@@ -807,9 +804,7 @@ public class SelectionScene : MonoBehaviour
 		// that string is a plain integer.
 		LevelPrice = int.Parse(LevelManager.Instance.currentLevel.text7);
 
-		int c = GameManager.Instance.GetCoin();
-
-		if (LevelPrice <= c)
+		if (LevelPrice <= GameManager.Instance.GetCoin())
 		{
 			dialogUnlockLevel.SetActive(false);
 			dialogUnlockLevelSuccess.SetActive(true);
