@@ -254,7 +254,7 @@ public class SelectionScene : MonoBehaviour
 		
 		// This runs every frame. The gunNbuy flag limits the WeaponCounter increment to the first
 		// frame that sees a gun as owned, while the UI state is reapplied on every frame.
-		if (PlayerPrefs.GetInt("Gun2")==1)
+		if (PlayerPrefs.GetInt(AppConstants.Gun2)==1)
 		{
 			equipped2.SetActive(true);
 			gunbuybtn2.SetActive(false);
@@ -270,7 +270,7 @@ public class SelectionScene : MonoBehaviour
 
 		}
 
-		if (PlayerPrefs.GetInt("Gun3")==1)
+		if (PlayerPrefs.GetInt(AppConstants.Gun3)==1)
 		{
 			equipped3.SetActive(true);
 			gunbuybtn3.SetActive(false);
@@ -286,7 +286,7 @@ public class SelectionScene : MonoBehaviour
 
 		}
 
-		if (PlayerPrefs.GetInt("Gun4")==1)
+		if (PlayerPrefs.GetInt(AppConstants.Gun4)==1)
 		{
 			equipped4.SetActive(true);
 			gunbuybtn4.SetActive(false);
@@ -302,7 +302,7 @@ public class SelectionScene : MonoBehaviour
 			}
 
 		}
-		if (PlayerPrefs.GetInt("Gun5") == 1)
+		if (PlayerPrefs.GetInt(AppConstants.Gun5) == 1)
 		{
 			equipped5.SetActive(true);
 			gunbuybtn5.SetActive(false);
@@ -635,7 +635,7 @@ public class SelectionScene : MonoBehaviour
 		print("You have Successfully Purchased Gun2");
 		// Once this key is 1, Update marks the gun equipped and hides its buy button and price box
 		// on every frame.
-		PlayerPrefs.SetInt("Gun2", 1);
+		PlayerPrefs.SetInt(AppConstants.Gun2, 1);
 
 		dialogPurchaseGun2.SetActive(false);
 		successfullyBoughtmessage.SetActive(true);
@@ -650,7 +650,7 @@ public class SelectionScene : MonoBehaviour
 		TextGun3.GetComponent<Text>().text="Equipped";
 		GlowGun3.SetActive(true);
 		print("You have Successfully Purchased Gun3");
-		PlayerPrefs.SetInt("Gun3", 1);
+		PlayerPrefs.SetInt(AppConstants.Gun3, 1);
 		dialogPurchaseGun3.SetActive(false);
 
 
@@ -670,7 +670,7 @@ public class SelectionScene : MonoBehaviour
 		TextGun4.GetComponent<Text>().text="Equipped";
 		GlowGun4.SetActive(true);
 		print("You have Successfully Purchased Gun3");
-		PlayerPrefs.SetInt("Gun4", 1);
+		PlayerPrefs.SetInt(AppConstants.Gun4, 1);
 		dialogPurchaseGun4.SetActive(false);
 	
 
@@ -690,7 +690,7 @@ public class SelectionScene : MonoBehaviour
 	{
 		StartCoroutine("GunPurchase5");
 		print("You have Successfully Purchased Gun4");
-		PlayerPrefs.SetInt("Gun5", 1);
+		PlayerPrefs.SetInt(AppConstants.Gun5, 1);
 		dialogPurchaseGun5.SetActive(false);
 	
 
